@@ -66,6 +66,8 @@ public class MouseHandler : MonoBehaviour
         // a platform centre for the probes below to hit.
         x_move = 0;
         y_move = 0.65f;
+        tx_move = x_move;
+        ty_move = y_move;
         // Clears a pause left over from a previous scene.
         ButtonPause.ispause = false;
         tempbool = false;
