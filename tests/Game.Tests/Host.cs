@@ -54,7 +54,7 @@ public abstract class Host
 
     /// <summary>
     /// Gives a script's empty object fields fresh objects, as a scene would: each one a sprite, a
-    /// sound, an animator, a box collider, a body and a text; those named platform also get a
+    /// sound, an animator, a box collider, a body and a text; those named platform or pl_ also get a
     /// PlatformScript that watches the given player.
     /// </summary>
     protected static T Fill<T>(T script, GameObject player = null) where T : Component
@@ -66,7 +66,7 @@ public abstract class Host
             if (field.FieldType != typeof(GameObject) && !field.FieldType.IsSubclassOf(typeof(Component))) continue;
             var thing = Thing(field.Name, typeof(SpriteRenderer), typeof(AudioSource), typeof(Animator), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(Text));
             thing.GetComponent<AudioSource>().playOnAwake = false;
-            if (field.Name.Contains("platform") || field.FieldType == typeof(PlatformScript)) thing.AddComponent<PlatformScript>().player = player;
+            if (field.Name.Contains("platform") || field.Name.StartsWith("pl_") || field.FieldType == typeof(PlatformScript)) thing.AddComponent<PlatformScript>().player = player;
             var component = field.FieldType == typeof(GameObject) ? (object)thing : typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(field.FieldType).Invoke(thing, null);
             field.SetValue(script, component);
         }
