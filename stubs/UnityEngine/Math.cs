@@ -20,8 +20,6 @@ namespace UnityEngine
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
-
-        public override string ToString() => $"({x:F2}, {y:F2})";
     }
 
     public struct Vector3
@@ -64,8 +62,6 @@ namespace UnityEngine
             }
             return output;
         }
-
-        public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
     public struct Quaternion
@@ -136,8 +132,6 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Color c && this == c;
 
         public override int GetHashCode() => HashCode.Combine(r, g, b, a);
-
-        public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
     public struct LayerMask

@@ -11,14 +11,12 @@ using Xunit;
 /// <summary>The editor's part for the tests: scenes by build index, frames, taps and filled-in objects.</summary>
 public abstract class Host
 {
-    protected static int loads;
-
     protected Host()
     {
         PlayerPrefs.DeleteAll();
         ButtonsSettings.sound = true;
         ButtonPause.ispause = false;
-        for (int i = 0; i < 30; i++) Engine.scenes[i] = (i >= 5 && i <= 24 ? "level_" + (i - 4) : "scene_" + i, () => loads++);
+        for (int i = 0; i < 30; i++) Engine.scenes[i] = (i >= 5 && i <= 24 ? "level_" + (i - 4) : "scene_" + i, () => { });
         Level1.Register();
     }
 
@@ -45,11 +43,6 @@ public abstract class Host
         var thing = new GameObject(name);
         foreach (var type in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(thing, null);
         return thing;
-    }
-
-    protected static void Stand(GameObject player, GameObject platform)
-    {
-        player.transform.position = platform.transform.position + new Vector3(0, 0.65f, 0);
     }
 
     /// <summary>

@@ -25,9 +25,7 @@ public class PlayingTests : Host
         foreach (var tap in taps) Press(tap);
     }
 
-    static AudioSource Sound(string name) => Level1.buttons["right"].GetComponent<MouseHandler>().slide_sound_pers.name == name
-        ? Level1.buttons["right"].GetComponent<MouseHandler>().slide_sound_pers.GetComponent<AudioSource>()
-        : Level1.buttons["right"].GetComponent<MouseHandler>().open_door_sound.GetComponent<AudioSource>();
+    static MouseHandler Arrow => Level1.buttons["right"].GetComponent<MouseHandler>();
 
     [Fact]
     public void An_arrow_moves_the_target_one_cell_and_the_player_eases_there_with_the_camera()
@@ -35,7 +33,7 @@ public class PlayingTests : Host
         var renderer = Level1.player.GetComponent<SpriteRenderer>();
         Tap(Level1.buttons["right"]);
         Assert.Equal("moving_horiz", renderer.sprite.name);
-        Assert.True(Sound("slide_sound").isPlaying);
+        Assert.True(Arrow.slide_sound_pers.GetComponent<AudioSource>().isPlaying);
         Run(2);
         Assert.Equal((1.2f, 0.65f), (MouseHandler.x_move, MouseHandler.y_move));
         Assert.Equal("right_left", PlatformScript.current_platform_way);
@@ -65,7 +63,7 @@ public class PlayingTests : Host
         ButtonsSettings.sound = false;
         Press("right");
         Assert.Equal(1.2f, MouseHandler.x_move);
-        Assert.False(Sound("slide_sound").isPlaying);
+        Assert.False(Arrow.slide_sound_pers.GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]
@@ -74,7 +72,7 @@ public class PlayingTests : Host
         Walk("right", "right");
         Assert.False(PlatformScript.blueOpen);
         Assert.True(PlatformScript.redOpen);
-        Assert.True(Sound("open_door_sound").isPlaying);
+        Assert.True(Arrow.open_door_sound.GetComponent<AudioSource>().isPlaying);
         Assert.Equal((8, "blue_closed"), (Level1.blue_gate.layer, Level1.blue_gate.GetComponent<SpriteRenderer>().sprite.name));
         Assert.Equal((9, "red_open"), (Level1.red_gate.layer, Level1.red_gate.GetComponent<SpriteRenderer>().sprite.name));
         Press("left");
