@@ -38,6 +38,17 @@ public abstract class Host
         Engine.MouseUp(button);
     }
 
+    /// <summary>How often the application was asked to quit while the action ran.</summary>
+    protected static int Quits(Action action)
+    {
+        int quits = 0;
+        Action quit = () => quits++;
+        Application.quitting += quit;
+        action();
+        Application.quitting -= quit;
+        return quits;
+    }
+
     protected static GameObject Thing(string name, params Type[] components)
     {
         var thing = new GameObject(name);

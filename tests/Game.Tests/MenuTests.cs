@@ -157,9 +157,6 @@ public class MenuTests : Host
     [Fact]
     public void Settings_open_toggle_the_sound_go_home_and_exit_quits()
     {
-        int quits = 0;
-        System.Action quit = () => quits++;
-        Application.quitting += quit;
         Load(4, Menu);
         Press(menu.settings_button);
         Assert.Equal((true, true, true, false), (menu.home_button.activeSelf, menu.exit_button.activeSelf, menu.sound_button.activeSelf, menu.play_button.activeSelf));
@@ -168,9 +165,7 @@ public class MenuTests : Host
         Press(menu.home_button);
         Assert.Equal((false, true, true), (menu.home_button.activeSelf, menu.play_button.activeSelf, menu.logo.activeSelf));
         Press(menu.settings_button);
-        Press(menu.exit_button);
-        Application.quitting -= quit;
-        Assert.Equal(1, quits);
+        Assert.Equal(1, Quits(() => Press(menu.exit_button)));
     }
 
     [Fact]

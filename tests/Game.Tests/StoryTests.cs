@@ -40,6 +40,16 @@ public class StoryTests : Host
 
     static int Scene => SceneManager.GetActiveScene().buildIndex;
 
+    /// <summary>The scene stays for the first stretch of seconds, and the next one is loaded by the end of the second.</summary>
+    static void Loads(float before, float after, int next)
+    {
+        int here = Scene;
+        Run(before);
+        Assert.Equal(here, Scene);
+        Run(after);
+        Assert.Equal(next, Scene);
+    }
+
     [Fact]
     public void The_first_intro_fades_its_titles_drops_the_star_gives_input_and_night_loads_scene_3()
     {
@@ -54,10 +64,7 @@ public class StoryTests : Host
         Assert.True(intro.controller.activeSelf);
         Step(intro.dog_platform4, "night");
         Assert.Equal((true, "pashalka"), (intro.shadow.activeSelf, intro.dog_platform4.GetComponent<PlatformScript>().way));
-        Run(9);
-        Assert.Equal(2, Scene);
-        Run(2);
-        Assert.Equal(3, Scene);
+        Loads(9, 2, 3);
     }
 
     [Fact]
@@ -170,10 +177,7 @@ public class StoryTests : Host
         Step(ending.platform_2, "open_bag");
         Run(1.5f);
         Assert.Equal((false, true), (ending.controller.activeSelf, ending.dog_pant_sound.isPlaying));
-        Run(15);
-        Assert.Equal(23, Scene);
-        Run(1.5f);
-        Assert.Equal(27, Scene);
+        Loads(15, 1.5f, 27);
     }
 
     [Fact]
@@ -191,30 +195,19 @@ public class StoryTests : Host
         Assert.Equal(2, builds);
         ending = Object.FindObjectsOfType<EndLevelScript3>()[0];
         Step(ending.platform_9, "harm_1");
-        Run(54);
-        Assert.Equal(22, Scene);
-        Run(2);
-        Assert.Equal(28, Scene);
+        Loads(54, 2, 28);
     }
 
     [Fact]
     public void Ending_4_zooms_out_lets_tap_to_game_over_quit_from_45_s_and_loads_scene_29_at_362_s()
     {
-        int quits = 0;
-        System.Action quit = () => quits++;
-        Application.quitting += quit;
         var ending = Story<EndLevelScript4>(25, s => s.tap_to_game_over.AddComponent<ButtonTapToGameOver>());
         Run(40);
-        Tap(ending.tap_to_game_over);
+        Assert.Equal(0, Quits(() => Tap(ending.tap_to_game_over)));
         Assert.True(ending.GetComponent<Camera>().orthographicSize > 7);
         Run(5);
-        Tap(ending.tap_to_game_over);
-        Application.quitting -= quit;
-        Assert.Equal(1, quits);
-        Run(315.5f);
-        Assert.Equal(25, Scene);
-        Run(2);
-        Assert.Equal(29, Scene);
+        Assert.Equal(1, Quits(() => Tap(ending.tap_to_game_over)));
+        Loads(315.5f, 2, 29);
     }
 
     [Fact]
