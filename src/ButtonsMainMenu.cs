@@ -29,6 +29,7 @@ public class ButtonsMainMenu : MonoBehaviour {
 			settings = true;
 			aboutUs = false;
 			ButtonsSettings.mainMenu = false;
+			ButtonsAboutUs.mainMenu = false;
 		}
 		
 		if (name == "about_us_button") {

@@ -177,6 +177,8 @@ public class MenuTests : Host
         Assert.True(menu.progger_text.GetComponent<Text>().color.r < 0.1f);
         Press(menu.home_button_about_us);
         Assert.Equal((false, false, true), (menu.progger_text.activeSelf, menu.home_button_about_us.activeSelf, menu.about_us_button.activeSelf));
+        Press(menu.settings_button);
+        Assert.Equal((false, false, true, true), (menu.logo.activeSelf, menu.play_button.activeSelf, menu.home_button.activeSelf, menu.sound_button.activeSelf));
     }
 
     [Fact]
