@@ -23,9 +23,7 @@ public class ButtonsAnimScript : MonoBehaviour
             }
             if(name == "settings_button")
             {
-                // This builds a raw quaternion from the given components rather than using Euler
-                // angles, and it lerps from the world rotation into localRotation.
-                transform.localRotation = Quaternion.Lerp(transform.rotation, new Quaternion(0, 0, -90, 0), Time.deltaTime * 0.2f);
+                transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(0, 0, -90), Time.deltaTime * 0.2f);
             }
         }
         if (!mouse_down)

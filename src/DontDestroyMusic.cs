@@ -10,7 +10,12 @@ public class DontDestroyMusic : MonoBehaviour
 
     void Awake()
     {
-        // Each scene that contains this object adds another persistent copy.
+        // A copy kept from an earlier scene plays on, so a scene's own copy goes.
+        if (FindObjectsOfType<DontDestroyMusic>().Length > 1)
+        {
+            Destroy(gameObject);
+            return;
+        }
         DontDestroyOnLoad(gameObject);
     }
 }

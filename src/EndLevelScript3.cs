@@ -224,15 +224,13 @@ public class EndLevelScript3 : MonoBehaviour
             platform_8.GetComponent<PlatformScript>().way = "right_left";
             count8 = 0;
             harm.SetActive(true);
+            dead_sound.Play();
         }
         if (count8 < 2)
         {
             
             GetComponent<newcam>().dampTime = 0.35f;
             GetComponent<newcam>().target = harm.transform;
-            // Inside a per-frame window, so Play restarts the sound each frame for about two
-            // seconds.
-            dead_sound.Play();
             canvas_.SetActive(false);
         }
         if (count8 >= 2 && count8 < 4)

@@ -44,11 +44,16 @@ public class MainMenuColors : MonoBehaviour {
         // destroyed or disabled.
         StartCoroutine(Count());
 
-        // Music only starts if sound is already on. Otherwise Update's UnPause has nothing started
-        // to resume.
+        // Music starts at once if sound is already on. Otherwise it is started and held, so that
+        // Update's UnPause has something to resume when sound is turned on.
         if (ButtonsSettings.sound)
         {
             music.Play();
+        }
+        else
+        {
+            music.Play();
+            music.Pause();
         }
     }
     /// <summary>

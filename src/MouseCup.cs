@@ -12,8 +12,10 @@ public class MouseCup : MonoBehaviour
 
     void OnMouseDown()
     {
-        // Input.mousePosition is in screen pixels, not world units.
-        transform.position = Input.mousePosition;
+        // Input.mousePosition is in screen pixels, so it is turned into world units; the cup keeps
+        // its depth.
+        Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        transform.position = new Vector3(point.x, point.y, transform.position.z);
         print(true);
     }
 

@@ -22,9 +22,15 @@ public class MusicMainMenu : MonoBehaviour
 
     void Awake()
     {
-        // The object persists only when it is created in scene 4.
+        // The object persists only when it is created in scene 4, and only the first time: on a
+        // return to scene 4 the kept copy plays on and the new one goes.
         if (SceneManager.GetActiveScene().buildIndex == 4)
         {
+            if (FindObjectsOfType<MusicMainMenu>().Length > 1)
+            {
+                Destroy(gameObject);
+                return;
+            }
             DontDestroyOnLoad(gameObject);
         }
     }

@@ -35,9 +35,7 @@ public class PauseScript : MonoBehaviour
             play_button.GetComponent<SpriteRenderer>().color = Color.Lerp(play_button.GetComponent<SpriteRenderer>().color, Color.white, Time.deltaTime * 1.2f);
             exit_button.GetComponent<SpriteRenderer>().color = Color.Lerp(exit_button.GetComponent<SpriteRenderer>().color, Color.white, Time.deltaTime * 1.2f);
             home_button.GetComponent<SpriteRenderer>().color = Color.Lerp(home_button.GetComponent<SpriteRenderer>().color, Color.white, Time.deltaTime * 1.2f);
-            // Built from raw components rather than Quaternion.Euler, so this is not a 30-degree
-            // rotation.
-            pause_panel.transform.localRotation = Quaternion.Lerp(pause_panel.transform.localRotation, new Quaternion(0, 0, 30, 0), Time.deltaTime * 0.2f);
+            pause_panel.transform.localRotation = Quaternion.Lerp(pause_panel.transform.localRotation, Quaternion.Euler(0, 0, 30), Time.deltaTime * 0.2f);
         }
         if (ButtonPause.ispause == false)
         {

@@ -2,6 +2,7 @@
 // state only: nothing is drawn, heard or simulated.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -21,6 +22,9 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public Color backgroundColor { get; set; }
 
+        /// <summary>The first enabled camera; the stand-in has no tags.</summary>
+        public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled);
+
         float halfWidth => orthographicSize * Screen.width / Screen.height;
 
         public Vector3 WorldToViewportPoint(Vector3 position)
@@ -33,6 +37,8 @@ namespace UnityEngine
         {
             return transform.position + new Vector3((position.x - 0.5f) * 2 * halfWidth, (position.y - 0.5f) * 2 * orthographicSize, position.z);
         }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position) => ViewportToWorldPoint(new Vector3(position.x / Screen.width, position.y / Screen.height, position.z));
     }
 
     public class AudioSource : Behaviour
@@ -43,10 +49,13 @@ namespace UnityEngine
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public float volume { get => level; set => level = Mathf.Clamp01(value); }
+        /// <summary>Seconds played since Play. There are no clips, so a sound never ends by itself.</summary>
+        public float time { get; set; }
 
         public void Play()
         {
             isPlaying = true;
+            time = 0;
             paused = false;
         }
 

@@ -19,7 +19,7 @@ namespace UnityEngine
         internal static long frameCount;
         internal static int? pendingScene;
 
-        /// <summary>One frame: Awake and Start where due, Update, coroutines, then destroys and a pending scene load.</summary>
+        /// <summary>One frame: Awake and Start where due, Update, coroutines, playing sounds, then destroys and a pending scene load.</summary>
         public static void Frame(float deltaTime)
         {
             frameCount++;
@@ -47,6 +47,7 @@ namespace UnityEngine
                 foreach (var routine in behaviour.routines.ToArray().Where(r => r.due)) routine.Step();
                 behaviour.routines.RemoveAll(r => r.done);
             }
+            foreach (var source in Active(live).SelectMany(o => o.components.OfType<AudioSource>()).Where(s => s.isPlaying)) source.time += deltaTime;
             foreach (var due in destroys.Where(d => d.at <= now).ToList())
             {
                 destroys.Remove(due);

@@ -112,7 +112,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void The_menu_fades_its_colours_in_and_plays_music_only_with_sound_on()
+    public void The_menu_fades_its_colours_in_and_plays_music_only_while_sound_is_on()
     {
         Load(4, Menu);
         Run(0.05f);
@@ -126,6 +126,11 @@ public class MenuTests : Host
         ButtonsSettings.sound = false;
         Run(0.05f);
         Assert.False(menu.music.isPlaying);
+        Load(4, Menu);
+        Run(0.05f);
+        ButtonsSettings.sound = true;
+        Run(0.05f);
+        Assert.True(menu.music.isPlaying);
     }
 
     [Fact]

@@ -109,12 +109,14 @@ public class PlayingTests : Host
     }
 
     [Fact]
-    public void Pause_and_play_fade_the_overlay_in_and_out_and_home_loads_the_menu()
+    public void Pause_and_play_fade_the_overlay_in_tilted_and_out_and_home_loads_the_menu()
     {
         var play = Level1.buttons["play"].GetComponent<SpriteRenderer>();
         Press("pause");
         Assert.True(ButtonPause.ispause);
         Assert.True(play.color.a > 0.5f);
+        Run(5);
+        Assert.InRange(Object.FindObjectsOfType<PauseScript>()[0].pause_panel.transform.localRotation.z, 0.1f, 0.26f);
         Press("play");
         Assert.False(ButtonPause.ispause);
         Assert.True(play.color.a < 0.01f);
@@ -160,7 +162,7 @@ public class PlayingTests : Host
     }
 
     [Fact]
-    public void Music_kept_from_its_scene_plays_only_where_it_belongs_and_a_kept_object_survives()
+    public void Music_kept_from_its_scene_plays_only_where_it_belongs_and_each_is_kept_once()
     {
         Load(0, () => Thing("game_music", typeof(AudioSource), typeof(MusicGamePlay)));
         Run(0.1f);
@@ -178,6 +180,10 @@ public class PlayingTests : Host
         Run(0.1f);
         Assert.Equal((true, false), (game.isPlaying, menu.isPlaying));
         Assert.Single(Object.FindObjectsOfType<DontDestroyMusic>());
+        Load(4);
+        Run(0.1f);
+        Assert.Equal((menu, 1), (Object.FindObjectsOfType<MusicMainMenu>().Single().GetComponent<AudioSource>(), Object.FindObjectsOfType<DontDestroyMusic>().Length));
+        Assert.True(menu.isPlaying);
         foreach (var kept in new Component[] { game, menu, Object.FindObjectsOfType<DontDestroyMusic>()[0] }) Object.Destroy(kept.gameObject);
         Run(0.05f);
     }

@@ -190,6 +190,8 @@ public class StoryTests : Host
         Assert.True(ending.dog.transform.position.x < -8);
         Step(ending.platform_8, "harm");
         Assert.Equal((true, ending.harm.transform), (ending.harm.activeSelf, Target(ending)));
+        Run(1);
+        Assert.True(ending.dead_sound.time > 1);
         Step(ending.platform_7, "restart");
         Run(3);
         Assert.Equal(2, builds);
@@ -211,7 +213,7 @@ public class StoryTests : Host
     }
 
     [Fact]
-    public void The_secret_dialog_speaks_on_its_seconds_shows_the_cup_walks_the_creator_off_and_the_cup_moves_when_tapped()
+    public void The_secret_dialog_speaks_on_its_seconds_shows_the_cup_walks_the_creator_off_and_the_cup_moves_to_the_tap()
     {
         var secret = Story<MegaPashalkaScript>(28, s => { s.cup.SetActive(false); s.cup.AddComponent<MouseCup>(); });
         Run(2.5f);
@@ -224,8 +226,9 @@ public class StoryTests : Host
         string last = secret.dialog.text;
         Run(5);
         Assert.Equal((last, 8, Color.green), (secret.dialog.text, secret.dialog.fontSize, secret.dialog.color));
-        Input.mousePosition = new Vector3(300, 200, 0);
+        Input.mousePosition = new Vector3(Screen.width * 0.75f, Screen.height * 0.25f, 0);
         Engine.MouseDown(secret.cup);
-        Assert.Equal(300, secret.cup.transform.position.x);
+        var view = secret.GetComponent<Camera>().WorldToViewportPoint(secret.cup.transform.position);
+        Assert.Equal((0.75f, 0.25f), ((float)System.Math.Round(view.x, 3), (float)System.Math.Round(view.y, 3)));
     }
 }
