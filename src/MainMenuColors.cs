@@ -44,15 +44,11 @@ public class MainMenuColors : MonoBehaviour {
         // destroyed or disabled.
         StartCoroutine(Count());
 
-        // Music starts at once if sound is already on. Otherwise it is started and held, so that
-        // Update's UnPause has something to resume when sound is turned on.
-        if (ButtonsSettings.sound)
+        // Music is started even with sound off, and then held, so that Update's UnPause has
+        // something to resume when sound is turned on.
+        music.Play();
+        if (ButtonsSettings.sound == false)
         {
-            music.Play();
-        }
-        else
-        {
-            music.Play();
             music.Pause();
         }
     }
