@@ -27,9 +27,7 @@ public class EndLevelScript1 : MonoBehaviour
             // count1 starts at 50 so the death sound at count1 == 1 cannot fire until the platform
             // check resets it to 0.
             count1 += 1;
-            // The int is compared with a float literal; the comparison is exact for small whole
-            // numbers.
-            if(count == 2.0f)
+            if(count == 2)
             {
                 MouseHandler.y_move = -15.55f;
             }
@@ -44,12 +42,12 @@ public class EndLevelScript1 : MonoBehaviour
     void Update()
     {
         // For counts 9, both blocks run in the same frame and the later one wins.
-        if(count < 10.0f)
+        if(count < 10)
         {
             GetComponent<newcam>().target = evil_house.transform;
             GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 50f, Time.deltaTime / 10);
         }
-        if (count > 8.0f)
+        if (count > 8)
         {
             GetComponent<newcam>().target = PERS.transform;
             GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 10f, Time.deltaTime * 4);

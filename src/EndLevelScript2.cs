@@ -73,7 +73,7 @@ public class EndLevelScript2 : MonoBehaviour
             }
             count += 1;
             count1 += 1;
-            if (count == 2.0f)
+            if (count == 2)
             {
                 MouseHandler.y_move = -15.55f;
             }

@@ -316,7 +316,7 @@ public class EndLevelScript3 : MonoBehaviour
            
             transform.position = new Vector3(harm_1.transform.position.x, harm_1.transform.position.y, -10);
         }
-        if (fcount10 >= 3.1f && fcount10 < 3.3)
+        if (fcount10 >= 3.1f && fcount10 < 3.3f)
         {
             // Moves the camera 10 units below pl_3 while newcam is still off.
             transform.position = new Vector3(pl_3.transform.position.x, pl_3.transform.position.y - 10f, -10);

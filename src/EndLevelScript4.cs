@@ -78,7 +78,7 @@ public class EndLevelScript4 : MonoBehaviour {
 
             smoke.GetComponent<SpriteRenderer>().color = Color.Lerp(smoke.GetComponent<SpriteRenderer>().color, Color.white, Time.deltaTime );
         }
-        if (count >= 360f)
+        if (count >= 360)
         {
             glitch.SetActive(true);
         }
