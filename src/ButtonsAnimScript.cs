@@ -33,7 +33,7 @@ public class ButtonsAnimScript : MonoBehaviour
             transform.localScale = new Vector3(x_scale, y_scale, transform.localScale.z);
             if(name == "settings_button")
             {
-                transform.localRotation = Quaternion.Euler(0, 0, 0);
+                transform.localRotation = Quaternion.identity;
                 
             }
         }

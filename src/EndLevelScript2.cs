@@ -110,7 +110,7 @@ public class EndLevelScript2 : MonoBehaviour
 
         if (count1 >= 0 && count1 <= 2)
         {
-            GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 2f, Time.deltaTime * 1);
+            GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 2f, Time.deltaTime);
         }
 
         if (count1 >= 1 && count1 <= 10)

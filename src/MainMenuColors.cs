@@ -36,7 +36,7 @@ public class MainMenuColors : MonoBehaviour {
         if (bcg_color == 2) clr = new Color(62.0f / 255.0f, 33.0f / 255.0f, 33.0f / 255.0f, 1.0f);
         if (bcg_color == 3) clr = new Color(62.0f / 255.0f, 33.0f / 255.0f, 58.0f / 255.0f, 1.0f);
         // Same colour as index 0, so black is about as likely as any middle choice.
-        if (bcg_color == 4) clr = new Color(0.0f, 0.0f, 0.0f, 1.0f);
+        if (bcg_color == 4) clr = Color.black;
         if (bcg_color == 5) clr = new Color(29.0f / 255.0f, 27.0f / 255.0f, 73.0f / 255.0f, 1.0f);
         GetComponent<Camera>().backgroundColor = clr;
         logo.GetComponent<SpriteRenderer>().color = Color.white;
@@ -194,14 +194,14 @@ public class MainMenuColors : MonoBehaviour {
         if (ButtonsMainMenu.levelList == true)
         {
             mainMenu.transform.position = Vector3.Lerp(mainMenu.transform.position, new Vector3(levelList.transform.position.x, mainMenu.transform.position.y-levelList.transform.position.y, levelList.transform.position.z), Time.deltaTime * 3);
-            levelList.transform.position = Vector3.Lerp(levelList.transform.position, new Vector3(0, 0, 0), Time.deltaTime * 3);
+            levelList.transform.position = Vector3.Lerp(levelList.transform.position, Vector3.zero, Time.deltaTime * 3);
         }
         // The reverse slide: the menu eases back to the origin while the list is pushed off by the
         // menu's remaining y offset. If this flag and ButtonsMainMenu.levelList were both true,
         // the two slides would fight each frame.
         if (ButtonsLevelList.mainMenu == true)
         {
-            mainMenu.transform.position = Vector3.Lerp(mainMenu.transform.position, new Vector3(0, 0, 0), Time.deltaTime * 3);
+            mainMenu.transform.position = Vector3.Lerp(mainMenu.transform.position, Vector3.zero, Time.deltaTime * 3);
             levelList.transform.position = Vector3.Lerp(levelList.transform.position, new Vector3(levelList.transform.position.x, levelList.transform.position.y - mainMenu.transform.position.y, levelList.transform.position.z), Time.deltaTime * 3);
 
         }

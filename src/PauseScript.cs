@@ -27,7 +27,7 @@ public class PauseScript : MonoBehaviour
         // only when deltaTime*5 is at least 1 or by float rounding, so the reset may come late.
         if (shadow.GetComponent<SpriteRenderer>().color == Color.clear)
         {
-            pause_panel.transform.localRotation = Quaternion.Euler(0, 0, 0);
+            pause_panel.transform.localRotation = Quaternion.identity;
         }
         if (ButtonPause.ispause == true)
         {
