@@ -29,8 +29,8 @@ public class MainMenuColors : MonoBehaviour {
         int[] colors = { 0, 1, 2, 3, 4, 5};
         // Rounding a float from 0 to 5 gives 0 to 5, but the two end values are each about half as
         // likely as the middle ones. For example, only 0 to 0.5 rounds to 0, while 0.5 to 1.5
-        // rounds to 1. The cast is redundant because RoundToInt already returns an int.
-        int bcg_color = colors[ (int) Mathf.RoundToInt(Random.Range(0f, 5f))];
+        // rounds to 1.
+        int bcg_color = colors[Mathf.RoundToInt(Random.Range(0f, 5f))];
         if (bcg_color == 0) clr = Color.black;
         if (bcg_color == 1) clr = new Color(33.0f / 255.0f, 50.0f / 255.0f, 22.0f / 255.0f, 1f);
         if (bcg_color == 2) clr = new Color(62.0f / 255.0f, 33.0f / 255.0f, 33.0f / 255.0f, 1.0f);
