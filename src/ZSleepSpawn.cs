@@ -16,10 +16,10 @@ public class ZSleepSpawn : MonoBehaviour {
 		while (spawn) {
 			Instantiate (Z, new Vector3 (transform.position.x + Random.Range (-0.1f,0.1f), transform.position.y, transform.position.z), Quaternion.identity);
 			// RoundToInt of a value in 3..5 gives 3, 4 or 5.
-			int temp = Mathf.RoundToInt(Random.Range (3f,5f));
+			int scale = Mathf.RoundToInt(Random.Range (3f,5f));
 			// This changes the prefab, so the scale applies to the next Z spawned, not the one
 			// just made.
-			Z.transform.localScale = new Vector3(temp, temp, Z.transform.localScale.z);
+			Z.transform.localScale = new Vector3(scale, scale, Z.transform.localScale.z);
 			yield return new WaitForSeconds (2f);
 		}
 	}
