@@ -29,14 +29,14 @@ public class MouseHandler : MonoBehaviour
     public static bool moving_down;
 
     /// <summary>
-    /// Last direction moved. A press in the opposite direction sets tempbool, marking the move as a
-    /// reversal. Starts as right to match PlayerController.IsFacingRight.
+    /// Last direction moved. A press in the opposite direction sets reversal, marking a move back
+    /// the way the player came. Starts as right to match PlayerController.IsFacingRight.
     /// </summary>
     public static bool right = true;
     public static bool left;
     public static bool up;
     public static bool down;
-    public bool tempbool;
+    public bool reversal;
 
     public GameObject slide_sound_pers;
     public GameObject open_door_sound;
@@ -70,7 +70,7 @@ public class MouseHandler : MonoBehaviour
         ty_move = y_move;
         // Clears a pause left over from a previous scene.
         ButtonPause.ispause = false;
-        tempbool = false;
+        reversal = false;
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ public class MouseHandler : MonoBehaviour
             // Stops the release timer from the previous release before restarting the count.
             StopAllCoroutines();
             count = 0;
-            tempbool = false;
+            reversal = false;
             if (gameObject.name == "left_button")
             {
                 // The platform's way string lists the exits it allows. Any new combination must be
@@ -130,7 +130,7 @@ public class MouseHandler : MonoBehaviour
                         if (right)
                         {
                             // Going back the way the player came.
-                            tempbool = true;
+                            reversal = true;
                         }
                         right = false;
                         left = true;
@@ -145,7 +145,7 @@ public class MouseHandler : MonoBehaviour
                         // when the move is not a reversal, so stepping back out of a gate leaves
                         // the colours as they were.
                         if (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, closed) ||
-                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !tempbool))
+                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !reversal))
                         {
                             // Blue and red are always flipped together, so they stay opposite if
                             // they start opposite, as PlatformScript.Start sets them.
@@ -171,7 +171,7 @@ public class MouseHandler : MonoBehaviour
                         // differ.
                         if (left)
                         {
-                            tempbool = true;
+                            reversal = true;
                         }
                         right = true;
                         left = false;
@@ -182,7 +182,7 @@ public class MouseHandler : MonoBehaviour
                         player.GetComponent<SpriteRenderer>().sprite = moving_horiz_sprite;
                         if (ButtonsSettings.sound) slide_sound.Play();
                         if (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, closed) ||
-                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !tempbool))
+                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !reversal))
                         {
                             PlatformScript.blueOpen = !PlatformScript.blueOpen;
                             PlatformScript.redOpen = !PlatformScript.redOpen;
@@ -206,7 +206,7 @@ public class MouseHandler : MonoBehaviour
                     {
                         if (down)
                         {
-                            tempbool = true;
+                            reversal = true;
                         }
                         down = false;
                         up = true;
@@ -217,7 +217,7 @@ public class MouseHandler : MonoBehaviour
                         player.GetComponent<SpriteRenderer>().sprite = moving_up_sprite;
                         if (ButtonsSettings.sound) slide_sound.Play();
                         if (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, closed) ||
-                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !tempbool))
+                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !reversal))
                         {
                             PlatformScript.blueOpen = !PlatformScript.blueOpen;
                             PlatformScript.redOpen = !PlatformScript.redOpen;
@@ -239,7 +239,7 @@ public class MouseHandler : MonoBehaviour
                     {
                         if (up)
                         {
-                            tempbool = true;
+                            reversal = true;
                         }
                         up = false;
                         down = true;
@@ -250,7 +250,7 @@ public class MouseHandler : MonoBehaviour
                         player.GetComponent<SpriteRenderer>().sprite = moving_down_sprite;
                         if (ButtonsSettings.sound) slide_sound.Play();
                         if (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, closed) ||
-                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !tempbool))
+                            (Physics2D.OverlapCircle(new Vector2(tx_move, ty_move - 0.65f), 0.01f, open) && !reversal))
                         {
                             PlatformScript.blueOpen = !PlatformScript.blueOpen;
                             PlatformScript.redOpen = !PlatformScript.redOpen;
