@@ -15,7 +15,7 @@ public class PlatformScript : MonoBehaviour
     public static bool blueOpen = true;
     public static bool redOpen = false;
     public Color clr;
-    private Color sclr;
+    private Color start_color;
     public bool current_platform = false;
 
 
@@ -26,7 +26,7 @@ public class PlatformScript : MonoBehaviour
         // Start, with the same result.
         blueOpen = true;
         redOpen = false;
-        sclr = GetComponent<SpriteRenderer>().color;
+        start_color = GetComponent<SpriteRenderer>().color;
     }
 
     // Update is called once per frame
@@ -70,7 +70,7 @@ public class PlatformScript : MonoBehaviour
             GetComponent<SpriteRenderer>().color = clr;
         } else
         {
-            GetComponent<SpriteRenderer>().color = sclr;
+            GetComponent<SpriteRenderer>().color = start_color;
         }
     }
 }
