@@ -5,7 +5,8 @@ using UnityEngine.UI;
 /// <summary>
 /// The editor's part for a small level_1 (build index 5), made in code: five cells from the start
 /// through a blue gate and a red gate to the win cell, the player, the arrows, the clock, pause,
-/// next and restart buttons, and the camera. The next button loads level_2 (6), an empty scene.
+/// next and restart buttons, and the camera. The next button loads level_2 (6) and the home button
+/// the main menu (4), both empty scenes.
 /// </summary>
 public static class Level1
 {
@@ -16,6 +17,7 @@ public static class Level1
 
     public static void Register()
     {
+        Engine.scenes[4] = ("menu", () => { });
         Engine.scenes[5] = ("level_1", Build);
         Engine.scenes[6] = ("level_2", () => { });
     }
